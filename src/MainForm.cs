@@ -1,3 +1,4 @@
+using ColorizationData = DwmInterop.ColorizationData;
 using Microsoft.Win32;
 using System;
 using System.Collections;

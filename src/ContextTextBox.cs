@@ -29,6 +29,16 @@ public sealed class ContextTextBox : TextBox
         HideSelection = false;
     }
 
+    protected override void Dispose(bool disposing)
+    {
+        // Control.Dispose does not release the ContextMenuStrip, and this one belongs to the box.
+        if (disposing)
+        {
+            editMenu.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
     public string PendingText()
     {
         return pendingText;
@@ -72,8 +82,13 @@ public sealed class ContextTextBox : TextBox
                 break;
 
             case (Keys.Delete):
+                // The menu handler deletes only a selection, so a Delete without one is left to
+                // the native control. A handled Delete must not reach it, or one more character goes.
+                if (SelectionLength == 0)
+                    break;
+
                 editMenu.OnDeleteClick(editMenu.Items[5], new EventArgs());
-                break;
+                return true;
 
             case (Keys.Control | Keys.A):
                 editMenu.OnSelectAllClick(editMenu.Items[7], new EventArgs());

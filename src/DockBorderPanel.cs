@@ -35,12 +35,14 @@ public sealed class DockBorderPanel : Panel
         {
             // Uses the current shared colour, so a change to BorderColor shows on the next
             // repaint.
-            e.Graphics.DrawLine(new Pen(ThemeColors.BorderColor), new Point(0, 0), new Point(0, Height - 1));
+            using (Pen pen = new Pen(ThemeColors.BorderColor))
+                e.Graphics.DrawLine(pen, new Point(0, 0), new Point(0, Height - 1));
         }
 
         if(Dock == DockStyle.Top || Dock == DockStyle.Bottom)
         {
-            e.Graphics.DrawLine(new Pen(ThemeColors.BorderColor), new Point(0, 0), new Point(Width - 1, Height - 1));
+            using (Pen pen = new Pen(ThemeColors.BorderColor))
+                e.Graphics.DrawLine(pen, new Point(0, 0), new Point(Width - 1, Height - 1));
         }
     }
 }

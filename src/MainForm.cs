@@ -499,7 +499,7 @@ public sealed class MainForm : Form
     private void ToolStripItemDeselected(object sender, ToolStripItemEventArgs e)
     {
         // Items leaving the overflow menu get the strip's own background back.
-        e.Item.BackColor = ((ToolStripItem)sender).Owner.BackColor;
+        e.Item.BackColor = this.toolStrip.BackColor;
     }
     
     private void ToolStripItemSelected(object sender, ToolStripItemEventArgs e)
@@ -856,6 +856,8 @@ public sealed class MainForm : Form
                     dialogResult = true;
                 }
                 
+                this.changeWindow.Dispose();
+                
                 break;
                 
             case 1:
@@ -872,6 +874,8 @@ public sealed class MainForm : Form
                     
                     dialogResult = true;
                 }
+                
+                this.changeWindow.Dispose();
                 
                 break;
                 
@@ -896,6 +900,8 @@ public sealed class MainForm : Form
                     dialogResult = true;
                 }
                 
+                this.inputWindow.Dispose();
+                
                 break;
                 
             case 3:
@@ -917,6 +923,8 @@ public sealed class MainForm : Form
                     dialogResult = true;
                 }
                 
+                this.inputWindow.Dispose();
+                
                 break;
                 
             case 4:
@@ -936,6 +944,8 @@ public sealed class MainForm : Form
                     
                     dialogResult = true;
                 }
+                
+                this.inputWindow.Dispose();
                 
                 break;
                 
@@ -974,6 +984,8 @@ public sealed class MainForm : Form
                     }
                 }
                 
+                messageForm.Dispose();
+                
                 break;
                 
             case 6:
@@ -993,6 +1005,8 @@ public sealed class MainForm : Form
                     
                     dialogResult = true;
                 }
+                
+                this.inputWindow.Dispose();
                 
                 break;
         }
@@ -1123,7 +1137,8 @@ public sealed class MainForm : Form
                 break;
                 
             case WM_SYSCOMMAND:
-                switch (msg.WParam.ToInt32())
+                // The low four bits of the command are used by the system, so they are masked off.
+                switch (msg.WParam.ToInt32() & 0xFFF0)
                 {
                     case SC_MINIMIZE:
                         if (this.WindowState == FormWindowState.Normal)

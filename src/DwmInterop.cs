@@ -7,18 +7,18 @@ using System.Runtime.InteropServices;
 public sealed class DwmInterop
 {
     [DllImport("dwmapi.dll", EntryPoint = "#127")]
-    public static extern int QueryFrame(out ColorizationData dwAttrib);
+    public static extern int QueryFrame(out ColorizationData colorization);
     [DllImport("dwmapi.dll", EntryPoint = "#131")]
-    public static extern int ApplyFrame(ref ColorizationData dwAttrib, bool toggle);
+    public static extern int ApplyFrame(ref ColorizationData colorization, bool toggle);
 
     public struct ColorizationData
     {
-        public uint Component1;
-        public uint Component2;
-        public uint Component3;
-        public uint Component4;
-        public uint Component5;
-        public uint Component6;
-        public uint Component7;
+        public uint ColorizationColor;
+        public uint AfterglowColor;
+        public uint AfterglowBalance;
+        public uint BlurBalance;
+        public uint GlassReflectionIntensity;
+        public uint ColorPrevalence;
+        public uint GlassEffect;
     }
 }

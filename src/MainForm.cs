@@ -562,53 +562,53 @@ public sealed class MainForm : Form
         {
             // The uint field is reinterpreted as a signed int so Color.FromArgb reads its bits as
             // AARRGGBB. For example, 0xFF0080FF reaches it as -16744193.
-            this.tweakManager.Items[0].SubItems[1].Text = ColorToString(Color.FromArgb((int)this.settings.Component1));
+            this.tweakManager.Items[0].SubItems[1].Text = ColorToString(Color.FromArgb((int)this.settings.ColorizationColor));
         }
         else
         {
-            this.tweakManager.Items[0].SubItems.Add(ColorToString(Color.FromArgb((int)this.settings.Component1)));
+            this.tweakManager.Items[0].SubItems.Add(ColorToString(Color.FromArgb((int)this.settings.ColorizationColor)));
         }
         
         if (this.tweakManager.Items[1].SubItems.Count > 1)
         {
-            this.tweakManager.Items[1].SubItems[1].Text = ColorToString(Color.FromArgb((int)this.settings.Component2));
+            this.tweakManager.Items[1].SubItems[1].Text = ColorToString(Color.FromArgb((int)this.settings.AfterglowColor));
         }
         else
         {
-            this.tweakManager.Items[1].SubItems.Add(ColorToString(Color.FromArgb((int)this.settings.Component2)));
+            this.tweakManager.Items[1].SubItems.Add(ColorToString(Color.FromArgb((int)this.settings.AfterglowColor)));
         }
         
         if (this.tweakManager.Items[2].SubItems.Count > 1)
         {
-            this.tweakManager.Items[2].SubItems[1].Text = ((int)this.settings.Component3).ToString();
+            this.tweakManager.Items[2].SubItems[1].Text = ((int)this.settings.AfterglowBalance).ToString();
         }
         else
         {
-            this.tweakManager.Items[2].SubItems.Add(((int)this.settings.Component3).ToString());
+            this.tweakManager.Items[2].SubItems.Add(((int)this.settings.AfterglowBalance).ToString());
         }
         
         if (this.tweakManager.Items[3].SubItems.Count > 1)
         {
-            this.tweakManager.Items[3].SubItems[1].Text = ((int)this.settings.Component4).ToString();
+            this.tweakManager.Items[3].SubItems[1].Text = ((int)this.settings.BlurBalance).ToString();
         }
         else
         {
-            this.tweakManager.Items[3].SubItems.Add(((int)this.settings.Component4).ToString());
+            this.tweakManager.Items[3].SubItems.Add(((int)this.settings.BlurBalance).ToString());
         }
         
         if (this.tweakManager.Items[4].SubItems.Count > 1)
         {
-            this.tweakManager.Items[4].SubItems[1].Text = ((int)this.settings.Component5).ToString();
+            this.tweakManager.Items[4].SubItems[1].Text = ((int)this.settings.GlassReflectionIntensity).ToString();
         }
         else
         {
-            this.tweakManager.Items[4].SubItems.Add(((int)this.settings.Component5).ToString());
+            this.tweakManager.Items[4].SubItems.Add(((int)this.settings.GlassReflectionIntensity).ToString());
         }
         
         if (this.tweakManager.Items[5].SubItems.Count > 1)
         {
-            // Component7 of 0 is shown as Active Glow, and every other value as Glass Woven.
-            if (this.settings.Component7 == 0)
+            // GlassEffect of 0 is shown as Active Glow, and every other value as Glass Woven.
+            if (this.settings.GlassEffect == 0)
             {
                 this.tweakManager.Items[5].SubItems[1].Text = this.colorActiveGlow;
             }
@@ -621,7 +621,7 @@ public sealed class MainForm : Form
         
         else
         {
-            if (this.settings.Component7 == 0)
+            if (this.settings.GlassEffect == 0)
             {
                 this.tweakManager.Items[5].SubItems.Add(this.colorActiveGlow);
             }
@@ -632,16 +632,16 @@ public sealed class MainForm : Form
             }
         }
         
-        // Row 6 maps to Component6 while row 5 maps to Component7. The order of rows and fields
-        // differs, and the same pairing is used when saving and in the registry writes.
+        // Row 6 maps to ColorPrevalence while row 5 maps to GlassEffect. The order of rows and
+        // fields differs, and the same pairing is used when saving and in the registry writes.
         if (this.tweakManager.Items[6].SubItems.Count > 1)
         {
-            this.tweakManager.Items[6].SubItems[1].Text = this.settings.Component6.ToString();
+            this.tweakManager.Items[6].SubItems[1].Text = this.settings.ColorPrevalence.ToString();
         }
         
         else
         {
-            this.tweakManager.Items[6].SubItems.Add(this.settings.Component6.ToString());
+            this.tweakManager.Items[6].SubItems.Add(this.settings.ColorPrevalence.ToString());
         }
     }
     
@@ -652,28 +652,28 @@ public sealed class MainForm : Form
     {
         // ToArgb returns a signed int. Casting it to uint keeps the bit pattern, so -16744193
         // becomes 0xFF0080FF again.
-        this.settings.Component1 = (uint)StringToColor(this.tweakManager.Items[0].SubItems[1].Text).ToArgb();
+        this.settings.ColorizationColor = (uint)StringToColor(this.tweakManager.Items[0].SubItems[1].Text).ToArgb();
         
-        this.settings.Component2 = (uint)StringToColor(this.tweakManager.Items[1].SubItems[1].Text).ToArgb();
+        this.settings.AfterglowColor = (uint)StringToColor(this.tweakManager.Items[1].SubItems[1].Text).ToArgb();
         
-        this.settings.Component3 = System.Convert.ToUInt32(this.tweakManager.Items[2].SubItems[1].Text);
+        this.settings.AfterglowBalance = System.Convert.ToUInt32(this.tweakManager.Items[2].SubItems[1].Text);
         
-        this.settings.Component4 = System.Convert.ToUInt32(this.tweakManager.Items[3].SubItems[1].Text);
+        this.settings.BlurBalance = System.Convert.ToUInt32(this.tweakManager.Items[3].SubItems[1].Text);
         
-        this.settings.Component5 = System.Convert.ToUInt32(this.tweakManager.Items[4].SubItems[1].Text);
+        this.settings.GlassReflectionIntensity = System.Convert.ToUInt32(this.tweakManager.Items[4].SubItems[1].Text);
         
         // Any text other than the Active Glow string is stored as 1.
         if (this.tweakManager.Items[5].SubItems[1].Text == this.colorActiveGlow)
         {
-            this.settings.Component7 = System.Convert.ToUInt32(0);
+            this.settings.GlassEffect = System.Convert.ToUInt32(0);
         }
         
         else
         {
-            this.settings.Component7 = System.Convert.ToUInt32(1);
+            this.settings.GlassEffect = System.Convert.ToUInt32(1);
         }
         
-        this.settings.Component6 = System.Convert.ToUInt32(this.tweakManager.Items[6].SubItems[1].Text);
+        this.settings.ColorPrevalence = System.Convert.ToUInt32(this.tweakManager.Items[6].SubItems[1].Text);
         
         // Apply new DWM Settings
         DwmInterop.ApplyFrame(ref this.settings, true);
@@ -786,13 +786,13 @@ public sealed class MainForm : Form
         {
             // Each uint is written as a signed DWord with the same 32 bits, so values above
             // 0x7FFFFFFF appear negative in .NET.
-            subKey.SetValue(StringResolver.GetString(70972984), (int)this.settings.Component1, RegistryValueKind.DWord);
-            subKey.SetValue(StringResolver.GetString(70973136), (int)this.settings.Component2, RegistryValueKind.DWord);
-            subKey.SetValue(StringResolver.GetString(70973164), (int)this.settings.Component3, RegistryValueKind.DWord);
-            subKey.SetValue(StringResolver.GetString(70973067), (int)this.settings.Component4, RegistryValueKind.DWord);
-            subKey.SetValue(StringResolver.GetString(70973102), (int)this.settings.Component5, RegistryValueKind.DWord);
-            subKey.SetValue(StringResolver.GetString(70973260), (int)this.settings.Component7, RegistryValueKind.DWord);
-            subKey.SetValue(StringResolver.GetString(70973290), (int)this.settings.Component6, RegistryValueKind.DWord);
+            subKey.SetValue(StringResolver.GetString(70972984), (int)this.settings.ColorizationColor, RegistryValueKind.DWord);
+            subKey.SetValue(StringResolver.GetString(70973136), (int)this.settings.AfterglowColor, RegistryValueKind.DWord);
+            subKey.SetValue(StringResolver.GetString(70973164), (int)this.settings.AfterglowBalance, RegistryValueKind.DWord);
+            subKey.SetValue(StringResolver.GetString(70973067), (int)this.settings.BlurBalance, RegistryValueKind.DWord);
+            subKey.SetValue(StringResolver.GetString(70973102), (int)this.settings.GlassReflectionIntensity, RegistryValueKind.DWord);
+            subKey.SetValue(StringResolver.GetString(70973260), (int)this.settings.GlassEffect, RegistryValueKind.DWord);
+            subKey.SetValue(StringResolver.GetString(70973290), (int)this.settings.ColorPrevalence, RegistryValueKind.DWord);
             
             // Close the key after finishing writing
             subKey.Close();
@@ -1058,22 +1058,22 @@ public sealed class MainForm : Form
         {
             case 2:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.Component3 = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.AfterglowBalance = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
                 break;
                 
             case 3:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.Component4 = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.BlurBalance = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
                 break;
                 
             case 4:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.Component5 = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.GlassReflectionIntensity = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
                 break;
                 
             case 6:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.Component6 = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.ColorPrevalence = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
                 break;
         }
         

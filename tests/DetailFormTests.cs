@@ -12,11 +12,11 @@ public class DetailFormTests
             {
                 Assert.Equal("40", dialog.primaryControl.Text);
                 dialog.primaryControl.Text = "7";
-                Assert.Equal(7u, Window.Applied().Component3);
+                Assert.Equal(7u, Window.Applied().AfterglowBalance);
                 Window.Click(dialog, "Cancel");
             });
             Assert.Equal("40", window.Value(2));
-            Assert.Equal(40u, Window.Applied().Component3);
+            Assert.Equal(40u, Window.Applied().AfterglowBalance);
             Assert.False(window.Menu("fileToolStripMenuItem", "saveToolStripMenuItem").Enabled);
 
             window.Edit<DetailForm>(6, dialog =>
@@ -32,7 +32,7 @@ public class DetailFormTests
                 Window.Click(dialog, "OK");
             });
             Assert.Equal("75", window.Value(6));
-            Assert.Equal(75u, Window.Applied().Component6);
+            Assert.Equal(75u, Window.Applied().ColorPrevalence);
             Assert.True(window.Menu("fileToolStripMenuItem", "saveToolStripMenuItem").Enabled);
             Assert.True(window.Menu("editToolStripMenuItem", "undoToolStripMenuItem").Enabled);
         }

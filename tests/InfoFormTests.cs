@@ -26,8 +26,8 @@ public class InfoFormTests
                 Window.Click(dialog, "OK");
             });
             Assert.Equal("200.10.20.30", window.Value(1));
-            Assert.Equal(0xC80A141Eu, Window.Applied().Component2);
-            Assert.Equal(0xFF0080FFu, Window.Applied().Component1);
+            Assert.Equal(0xC80A141Eu, Window.Applied().AfterglowColor);
+            Assert.Equal(0xFF0080FFu, Window.Applied().ColorizationColor);
             Assert.True(window.Menu("editToolStripMenuItem", "undoToolStripMenuItem").Enabled);
         }
     }

@@ -19,12 +19,12 @@ public class MessageFormTests
                 Window.Click(dialog, "Active Glow");
             });
             Assert.Equal("Active Glow", window.Value(5));
-            Assert.Equal(0u, Window.Applied().Component7);
+            Assert.Equal(0u, Window.Applied().GlassEffect);
             Assert.True(undo.Enabled);
 
             window.Edit<MessageForm>(5, dialog => Window.Click(dialog, "Glass Woven"));
             Assert.Equal("Glass Woven", window.Value(5));
-            Assert.Equal(1u, Window.Applied().Component7);
+            Assert.Equal(1u, Window.Applied().GlassEffect);
         }
     }
 
@@ -45,13 +45,13 @@ public class MessageFormTests
             undoMenu.PerformClick();
             Assert.Equal("50", window.Value(3));
             Assert.Equal("Active Glow", window.Value(5));
-            Assert.Equal(50u, Window.Applied().Component4);
-            Assert.Equal(0u, Window.Applied().Component7);
+            Assert.Equal(50u, Window.Applied().BlurBalance);
+            Assert.Equal(0u, Window.Applied().GlassEffect);
             Assert.True(undoButton.Enabled);
 
             undoButton.PerformClick();
             Assert.Equal("Glass Woven", window.Value(5));
-            Assert.Equal(1u, Window.Applied().Component7);
+            Assert.Equal(1u, Window.Applied().GlassEffect);
             Assert.False(undoMenu.Enabled);
             Assert.False(undoButton.Enabled);
         }

@@ -41,11 +41,11 @@ public sealed class MainForm : Form
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
     private System.Windows.Forms.ToolStripButton drawToolStripButton;
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-    private System.Windows.Forms.ToolStripButton gradientToolStripButton;
+    private System.Windows.Forms.ToolStripButton undoToolStripButton;
     private System.Windows.Forms.ToolStripLabel statusToolStripLabel;
     private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem aboutThisSoftwareToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem rememberLayoutToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem colorPickerToolStripMenuItem;
     private System.Windows.Forms.ToolStripSeparator toolStripMenuItemAfterSep3;
 
@@ -199,7 +199,7 @@ public sealed class MainForm : Form
         this.undoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.aboutThisSoftwareToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.rememberLayoutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripMain = new System.Windows.Forms.ToolStripPanel();
@@ -208,7 +208,7 @@ public sealed class MainForm : Form
         this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
         this.drawToolStripButton = new System.Windows.Forms.ToolStripButton();
         this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-        this.gradientToolStripButton = new System.Windows.Forms.ToolStripButton();
+        this.undoToolStripButton = new System.Windows.Forms.ToolStripButton();
         this.statusStrip = new System.Windows.Forms.MenuStrip();
         this.statusToolStripLabel = new System.Windows.Forms.ToolStripLabel();
         this.tableLayoutPanel = new AutoSizeTablePanel();
@@ -300,17 +300,17 @@ public sealed class MainForm : Form
         this.viewToolStripMenuItem.Text = "View";
         
         // optionsToolStripMenuItem
-        this.optionsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.aboutThisSoftwareToolStripMenuItem});
-        this.optionsToolStripMenuItem.Name = "aboutToolStripMenuItem";
+        this.optionsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.rememberLayoutToolStripMenuItem});
+        this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
         this.optionsToolStripMenuItem.Size = new System.Drawing.Size(134, 22);
         this.optionsToolStripMenuItem.Text = "About";
         
-        // aboutThisSoftwareToolStripMenuItem
-        this.aboutThisSoftwareToolStripMenuItem.CheckOnClick = true;
-        this.aboutThisSoftwareToolStripMenuItem.Name = "aboutThisSoftwareToolStripMenuItem";
-        this.aboutThisSoftwareToolStripMenuItem.Size = new System.Drawing.Size(235, 22);
-        this.aboutThisSoftwareToolStripMenuItem.Text = "About this software";
-        this.aboutThisSoftwareToolStripMenuItem.CheckedChanged += new System.EventHandler(this.AboutThisSoftware_CheckedChanged);
+        // rememberLayoutToolStripMenuItem
+        this.rememberLayoutToolStripMenuItem.CheckOnClick = true;
+        this.rememberLayoutToolStripMenuItem.Name = "rememberLayoutToolStripMenuItem";
+        this.rememberLayoutToolStripMenuItem.Size = new System.Drawing.Size(235, 22);
+        this.rememberLayoutToolStripMenuItem.Text = "About this software";
+        this.rememberLayoutToolStripMenuItem.CheckedChanged += new System.EventHandler(this.RememberLayout_CheckedChanged);
         
         // toolsToolStripMenuItem
         this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -343,7 +343,7 @@ public sealed class MainForm : Form
         this.toolStripSeparator1,
         this.drawToolStripButton,
         this.toolStripSeparator2,
-        this.gradientToolStripButton});
+        this.undoToolStripButton});
         this.toolStrip.Location = new System.Drawing.Point(3, 0);
         this.toolStrip.Name = "toolStrip";
         this.toolStrip.Size = new System.Drawing.Size(264, 25);
@@ -377,15 +377,15 @@ public sealed class MainForm : Form
         this.toolStripSeparator2.Name = "toolStripSeparator2";
         this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
         
-        // gradientToolStripButton
-        this.gradientToolStripButton.AutoToolTip = false;
-        this.gradientToolStripButton.Enabled = false;
-        this.gradientToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("gradientImage.Image")));
-        this.gradientToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.gradientToolStripButton.Name = "gradientToolStripButton";
-        this.gradientToolStripButton.Size = new System.Drawing.Size(81, 22);
-        this.gradientToolStripButton.Text = "Undo Tweak";
-        this.gradientToolStripButton.Click += new System.EventHandler(this.ToolStrip_Undo);
+        // undoToolStripButton
+        this.undoToolStripButton.AutoToolTip = false;
+        this.undoToolStripButton.Enabled = false;
+        this.undoToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("gradientImage.Image")));
+        this.undoToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.undoToolStripButton.Name = "undoToolStripButton";
+        this.undoToolStripButton.Size = new System.Drawing.Size(81, 22);
+        this.undoToolStripButton.Text = "Undo Tweak";
+        this.undoToolStripButton.Click += new System.EventHandler(this.ToolStrip_Undo);
         
         // statusStrip
         this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -459,7 +459,7 @@ public sealed class MainForm : Form
         this.toolTip.OwnerDraw = true;
         
         // colorPickerToolStripMenuItem
-        this.colorPickerToolStripMenuItem.Name = "aboutThisSoftwareToolStripMenuItem";
+        this.colorPickerToolStripMenuItem.Name = "colorPickerToolStripMenuItem";
         this.colorPickerToolStripMenuItem.Size = new System.Drawing.Size(179, 22);
         this.colorPickerToolStripMenuItem.Text = "About this software";
         this.colorPickerToolStripMenuItem.Click += new System.EventHandler(this.ShowColorPicker_Click);
@@ -740,7 +740,7 @@ public sealed class MainForm : Form
         {
             // Setting Checked raises CheckedChanged, which keeps hasSavedBounds true and marks the
             // settings as changed.
-            aboutThisSoftwareToolStripMenuItem.Checked = true;
+            rememberLayoutToolStripMenuItem.Checked = true;
             this.Location = WindowSettings.WindowLocation;
             this.Size = WindowSettings.WindowSize;
             this.WindowState = WindowSettings.WindowState;
@@ -774,8 +774,8 @@ public sealed class MainForm : Form
     
     private void ShowAboutWindow(object sender, EventArgs e)
     {
-        MessageForm iw = new MessageForm(StringResolver.GetString(70971662), StringResolver.GetString(70973045), MessageForm.ActionHandler.TYPE_ABOUT);
-        iw.ShowDialog();
+        MessageForm aboutWindow = new MessageForm(StringResolver.GetString(70971662), StringResolver.GetString(70973045), MessageForm.ActionHandler.TYPE_ABOUT);
+        aboutWindow.ShowDialog();
     }
     
     private void ToolStrip_Save(object sender, EventArgs e)
@@ -825,7 +825,7 @@ public sealed class MainForm : Form
         if (tweakStack.Count == 0)
         {
             this.undoToolStripMenuItem.Enabled = false;
-            this.gradientToolStripButton.Enabled = false;
+            this.undoToolStripButton.Enabled = false;
         }
     }
     
@@ -1020,7 +1020,7 @@ public sealed class MainForm : Form
             this.saveToolStripMenuItem.Enabled = true;
             this.saveToolStripButton.Enabled = true;
             this.undoToolStripMenuItem.Enabled = true;
-            this.gradientToolStripButton.Enabled = true;
+            this.undoToolStripButton.Enabled = true;
         }
     }
     
@@ -1114,10 +1114,10 @@ public sealed class MainForm : Form
         }
     }
     
-    private void AboutThisSoftware_CheckedChanged(object sender, EventArgs e)
+    private void RememberLayout_CheckedChanged(object sender, EventArgs e)
     {
         // Checked means the window layout and column widths are remembered on close.
-        WindowSettings.hasSavedBounds = aboutThisSoftwareToolStripMenuItem.Checked;
+        WindowSettings.hasSavedBounds = rememberLayoutToolStripMenuItem.Checked;
         WindowSettings.hasChanges = true;
     }
     

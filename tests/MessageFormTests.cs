@@ -40,7 +40,7 @@ public class MessageFormTests
                 Window.Click(dialog, "OK");
             });
             ToolStripItem undoMenu = window.Menu("editToolStripMenuItem", "undoToolStripMenuItem");
-            ToolStripItem undoButton = window.Button("gradientToolStripButton");
+            ToolStripItem undoButton = window.Button("undoToolStripButton");
 
             undoMenu.PerformClick();
             Assert.Equal("50", window.Value(3));

@@ -61,9 +61,7 @@ public sealed class ContextTextBox : TextBox
     /// </summary>
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
-        Keys key = keyData;
-
-        switch (key)
+        switch (keyData)
         {
             case (Keys.Control | Keys.Z):
                 editMenu.OnUndoClick(editMenu.Items[0], new EventArgs());

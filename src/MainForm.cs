@@ -116,16 +116,8 @@ public sealed class MainForm : Form
         
         foreach (ToolStripItem item in toolStrip.Items)
         {
-            // The cast is used as a filter: separators pass it and are skipped, while every other
-            // item throws InvalidCastException and gets its tooltip and focus handlers in the
-            // catch block.
-            try
-            {
-                // Only process non-separator toolstrip items
-                ToolStripSeparator tss = (ToolStripSeparator)item;
-            }
-            
-            catch
+            // Only process non-separator toolstrip items
+            if (!(item is ToolStripSeparator))
             {
                 item.MouseMove += ToolStripItemFocus;
                 item.MouseHover += ToolStripItemSelected;
@@ -528,9 +520,7 @@ public sealed class MainForm : Form
     /// <returns>String of argument hex color</returns>
     public string ColorToString(Color color)
     {
-        string retval = string.Empty;
-        retval = string.Concat(retval, color.A, ".", color.R, ".", color.G, ".", color.B);
-        return retval;
+        return string.Concat(color.A, ".", color.R, ".", color.G, ".", color.B);
     }
     
     /// <summary>
@@ -540,13 +530,11 @@ public sealed class MainForm : Form
     /// <returns>Argument color of System.Drawing.Color</returns>
     public Color StringToColor(string colorString)
     {
-        Color retval;
         // Expects exactly the four dot-separated parts made by ColorToString. Fewer parts throw
         // IndexOutOfRangeException, and each part must parse as an int from 0 to 255 or
         // Color.FromArgb throws.
         string[] colorArray = colorString.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-        retval = Color.FromArgb(Convert.ToInt32(colorArray[0]), Convert.ToInt32(colorArray[1]), Convert.ToInt32(colorArray[2]), Convert.ToInt32(colorArray[3]));
-        return retval;
+        return Color.FromArgb(Convert.ToInt32(colorArray[0]), Convert.ToInt32(colorArray[1]), Convert.ToInt32(colorArray[2]), Convert.ToInt32(colorArray[3]));
     }
     
     /// <summary>
@@ -665,12 +653,12 @@ public sealed class MainForm : Form
         // Any text other than the Active Glow string is stored as 1.
         if (this.tweakManager.Items[5].SubItems[1].Text == this.colorActiveGlow)
         {
-            this.settings.GlassEffect = System.Convert.ToUInt32(0);
+            this.settings.GlassEffect = 0;
         }
         
         else
         {
-            this.settings.GlassEffect = System.Convert.ToUInt32(1);
+            this.settings.GlassEffect = 1;
         }
         
         this.settings.ColorPrevalence = System.Convert.ToUInt32(this.tweakManager.Items[6].SubItems[1].Text);
@@ -1058,22 +1046,22 @@ public sealed class MainForm : Form
         {
             case 2:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.AfterglowBalance = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.AfterglowBalance = System.Convert.ToUInt32(this.inputWindow.GetNumericValue());
                 break;
                 
             case 3:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.BlurBalance = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.BlurBalance = System.Convert.ToUInt32(this.inputWindow.GetNumericValue());
                 break;
                 
             case 4:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.GlassReflectionIntensity = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.GlassReflectionIntensity = System.Convert.ToUInt32(this.inputWindow.GetNumericValue());
                 break;
                 
             case 6:
                 if (this.inputWindow.NumericValueChanged())
-                    this.settings.ColorPrevalence = System.Convert.ToUInt32(this.inputWindow.GetNumericValue().ToString());
+                    this.settings.ColorPrevalence = System.Convert.ToUInt32(this.inputWindow.GetNumericValue());
                 break;
         }
         

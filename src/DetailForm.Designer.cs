@@ -120,18 +120,18 @@ public sealed partial class DetailForm
     
     public void SetNumericValue(string value)
     {
-        this.firstValue = value;
+        this.initialValue = value;
         this.primaryControl.Text = value;
     }
     
     public void SetNumericMinimum(int value)
     {
-        this.secondValue = value;
+        this.minimumValue = value;
     }
     
     public void SetNumericMaximum(int value)
     {
-        this.thirdValue = value;
+        this.maximumValue = value;
     }
     
     public int GetNumericValue()
@@ -145,13 +145,13 @@ public sealed partial class DetailForm
     public bool NumericValueChanged()
     {
         int value;
-        return int.TryParse(this.primaryControl.Text, out value) && value >= (int)this.secondValue && value <= (int)this.thirdValue;
+        return int.TryParse(this.primaryControl.Text, out value) && value >= this.minimumValue && value <= this.maximumValue;
     }
     
     private void PrimaryControl_KeyPress(object sender, KeyPressEventArgs e)
     {
         // IPMODE_NUM takes digits and control keys only.
-        if (this.ItemCallback == ItemHandler.IPMODE_NUM && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+        if (this.inputMode == ItemHandler.IPMODE_NUM && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
         {
             e.Handled = true;
         }
@@ -160,7 +160,7 @@ public sealed partial class DetailForm
     private void OkButton_Click(object sender, EventArgs e)
     {
         // TYPE_NUMERIC accepts only a number within the bounds. Otherwise the dialog stays open.
-        if (this.OKPressed == SelectionHandler.TYPE_NUMERIC && NumericValueChanged())
+        if (this.dialogType == SelectionHandler.TYPE_NUMERIC && NumericValueChanged())
         {
             this.DialogResult = DialogResult.OK;
         }

@@ -14,9 +14,9 @@ public sealed partial class DetailForm : Form
     /// </summary>
     /// <param name="Legend">The descriptive legend for the InputBox.</param>
     /// <param name="Caption">The caption for the message box.</param>
-    /// <param name="OKPressed">The method to be called if OK is pressed.</param>
-    /// <param name="ItemCallback">The method to be called for an item.</param>
-    public DetailForm(string Legend, string Caption, SelectionHandler OKPressed, ItemHandler ItemCallback)
+    /// <param name="dialogType">What OK accepts.</param>
+    /// <param name="inputMode">Which keys the input box takes.</param>
+    public DetailForm(string Legend, string Caption, SelectionHandler dialogType, ItemHandler inputMode)
     {
         // Font is assigned after InitializeComponent so that it replaces any font the designer
         // code set.
@@ -24,10 +24,10 @@ public sealed partial class DetailForm : Form
         this.Font = FontHolder.UiFont;
         this.Text = Caption;
         this.labelMainLegend.Text = Legend;
-        // OK callback, held for use when OK is pressed. It is not checked for null here.
-        this.OKPressed = OKPressed;
-        // Per-item callback, also stored without a null check.
-        this.ItemCallback = ItemCallback;
+        // Read when OK is pressed.
+        this.dialogType = dialogType;
+        // Read on each key press in the input box.
+        this.inputMode = inputMode;
     }
 
     /// <summary>
@@ -35,11 +35,11 @@ public sealed partial class DetailForm : Form
     /// </summary>
     private Size InitialControlSizes = new Size();
     private Size InitialFormSizes = new Size();
-    private SelectionHandler OKPressed;
-    private ItemHandler ItemCallback;
-    private object firstValue;
-    private object secondValue;
-    private object thirdValue;
+    private SelectionHandler dialogType;
+    private ItemHandler inputMode;
+    private string initialValue;
+    private int minimumValue;
+    private int maximumValue;
     private IContainer components;
     private MenuStrip menuStrip;
     private ToolStripButton toolStripButton1;

@@ -13,8 +13,8 @@ public sealed partial class InfoForm : Form
     /// </summary>
     /// <param name="text">The message body.</param>
     /// <param name="caption">The caption.</param>
-    /// <param name="onClose">The event to call when the form is closed.</param>
-    public InfoForm(string text, string caption, CallbackHandler onClose)
+    /// <param name="dialogType">The kind of value the dialog edits.</param>
+    public InfoForm(string text, string caption, CallbackHandler dialogType)
     {
         // Font is set after InitializeComponent so that the shared UI font replaces the designer's
         // font.
@@ -22,8 +22,8 @@ public sealed partial class InfoForm : Form
         this.Font = FontHolder.UiFont;
         this.Text = caption;
         this.labelMainText.Text = text;
-        // Close callback, stored without a null check.
-        this.onClose = onClose;
+        // Kept with the dialog.
+        this.dialogType = dialogType;
     }
 
     private IContainer components;
@@ -51,7 +51,7 @@ public sealed partial class InfoForm : Form
     /// </summary>
     private System.Drawing.Size InitialControlSizes = new System.Drawing.Size();
     private System.Drawing.Size InitialFormSizes = new System.Drawing.Size();
-    CallbackHandler onClose;
+    CallbackHandler dialogType;
     /// <summary>
     /// Starts as black until some other code assigns a colour.
     /// </summary>

@@ -113,8 +113,8 @@ public sealed partial class MessageForm
     /// </summary>
     private void MessageForm_Load(object sender, EventArgs e)
     {
-        this.toolStripButton1.Visible = this.onClose != ActionHandler.TYPE_GLASS_WOVEN;
-        this.toolStripButton2.Visible = this.onClose == ActionHandler.TYPE_GLASS_WOVEN;
+        this.toolStripButton1.Visible = this.dialogType != ActionHandler.TYPE_GLASS_WOVEN;
+        this.toolStripButton2.Visible = this.dialogType == ActionHandler.TYPE_GLASS_WOVEN;
         this.toolStripButton3.Visible = this.toolStripButton2.Visible;
     }
     

@@ -13,8 +13,8 @@ public sealed partial class MessageForm : System.Windows.Forms.Form
     /// </summary>
     /// <param name="text">The main message body.</param>
     /// <param name="caption">The dialog caption.</param>
-    /// <param name="onClose">The event to call when form is closed.</param>
-    public MessageForm(string text, string caption, ActionHandler onClose)
+    /// <param name="dialogType">Which buttons the dialog shows.</param>
+    public MessageForm(string text, string caption, ActionHandler dialogType)
     {
         // Font is set after InitializeComponent so that the shared UI font wins over the
         // designer's font.
@@ -22,8 +22,8 @@ public sealed partial class MessageForm : System.Windows.Forms.Form
         this.Font = FontHolder.UiFont;
         this.Text = caption;
         this.labelMainText.Text = text;
-        // Close callback, stored without a null check.
-        this.onClose = onClose;
+        // Read when the form loads.
+        this.dialogType = dialogType;
     }
 
     /// <summary>
@@ -32,7 +32,7 @@ public sealed partial class MessageForm : System.Windows.Forms.Form
     System.Drawing.Size InitialControlSizes = new System.Drawing.Size();
     System.Drawing.Size InitialFormSizes = new System.Drawing.Size();
 
-    ActionHandler onClose;
+    ActionHandler dialogType;
 
     private IContainer components;
     private MenuStrip menuStrip;

@@ -12,7 +12,7 @@ public sealed class ContextTextBox : TextBox
     [DllImport("user32.dll", CharSet = CharSet.Unicode)]
     public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, string lp);
     private EditContextMenu editMenu;
-    private string pendingText = string.Empty;
+    private string cueBanner = string.Empty;
 
     public ContextTextBox()
     {
@@ -39,20 +39,20 @@ public sealed class ContextTextBox : TextBox
         base.Dispose(disposing);
     }
 
-    public string PendingText()
+    public string CueBanner()
     {
-        return pendingText;
+        return cueBanner;
     }
 
     /// <summary>
-    /// Stores the text and sends it to the native control through message 5377. Handle is created
-    /// here if it does not exist yet.
+    /// Stores the text and sends it to the native control as its cue banner, through message 5377
+    /// (EM_SETCUEBANNER). Handle is created here if it does not exist yet.
     /// </summary>
-    public void PendingText(string val)
+    public void CueBanner(string val)
     {
-        pendingText = val;
+        cueBanner = val;
 
-        SendMessage(Handle, 5377, IntPtr.Zero, pendingText);
+        SendMessage(Handle, 5377, IntPtr.Zero, cueBanner);
     }
 
     /// <summary>

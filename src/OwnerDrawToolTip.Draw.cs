@@ -9,7 +9,7 @@ public sealed partial class OwnerDrawToolTip
     /// <summary>
     /// Paints the background and text in the colours set by the constructor, inside a border.
     /// </summary>
-    private void DrawBeforeHook(object sender, DrawToolTipEventArgs e)
+    private void ToolTip_Draw(object sender, DrawToolTipEventArgs e)
     {
         using (SolidBrush background = new SolidBrush(BackColor))
         using (Pen border = new Pen(ThemeColors.BorderColor))

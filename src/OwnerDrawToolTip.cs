@@ -18,6 +18,6 @@ public sealed partial class OwnerDrawToolTip : ToolTip
         OwnerDraw = true;
 
         // This hook is attached once per instance in the constructor.
-        Draw += DrawBeforeHook;
+        Draw += ToolTip_Draw;
     }
 }

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 public sealed partial class ThemedListView : System.Windows.Forms.ListView
 {
     [DllImport("user32.dll", CharSet = CharSet.Auto)]
-    public extern static IntPtr SendMessage(IntPtr p, int msg, int wParam, int lParam);
+    public extern static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
 
 
     [DllImport("uxtheme", CharSet = CharSet.Unicode)]
